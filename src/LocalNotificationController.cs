@@ -1,0 +1,111 @@
+using Assets.SimpleAndroidNotifications;
+using System;
+
+using UnityEngine;
+
+/// <summary>
+/// Singleton that schedules the app's Android local reminders in the current language. It keeps one
+/// weekly repeating reminder and one single reminder.
+/// </summary>
+public class LocalNotificationController : SingletonBehaviour <LocalNotificationController> {
+
+
+    // Use this for initialization
+    void Start () {
+        // Clears every pending notification before rescheduling, so repeated calls never stack
+        // duplicate weekly reminders.
+        Assets.SimpleAndroidNotifications.NotificationManager.CancelAll();
+ 
+        SetRepeatNotification();
+        SetNextDayNotification();
+    }
+
+    /// <summary>
+    /// Re-runs the whole cancel-and-schedule sequence, for example after a language change.
+    /// </summary>
+    public void ResetNotifications () {
+        Start();
+    }
+
+    /// <summary>
+    /// Weekly reminder at 18:55 on the coming Saturday. The delay is measured from the current
+    /// moment.
+    /// </summary>
+    public void SetRepeatNotification(){
+        DateTime closestSaturday = GetClosestSaturday();
+        TimeSpan notifTimeFromNow = closestSaturday - DateTime.Now;
+        NotificationParams p = new NotificationParams
+        {
+            Id = NotificationIdHandler.GetNotificationId(),
+            Delay = notifTimeFromNow,
+            Title = LanguageController.instance.GetLocalNotifTitleText(),
+            Message = LanguageController.instance.GetLocalNotifMessageText(),
+            Ticker = LanguageController.instance.GetLocalNotifMessageText(),
+            Sound = true,
+            Vibrate = true,
+            Vibration = new[] { 500, 500, 500 },
+            Light = true,
+            LightOnMs = 1000,
+            LightOffMs = 1000,
+            LightColor = Color.magenta,
+            SmallIcon = NotificationIcon.Fifty,
+            SmallIconColor = new Color(0.0f, 0.6f, 1.0f),
+            LargeIcon = "app_icon",
+            ExecuteMode = NotificationExecuteMode.Exact,
+            Repeat = true,
+            RepeatInterval = TimeSpan.FromDays(7)
+        };
+
+        NotificationManager.SendCustom(p);
+    }
+
+    /// <summary>
+    /// One reminder at 18:55, a remotely configured number of days ahead.
+    /// </summary>
+    public void SetNextDayNotification(){
+        DateTime startTime = DateTime.Today;
+        DateTime notifTime = GetNextNotificationTime();
+        TimeSpan notifTimeFromNow = notifTime - DateTime.Now;
+        NotificationManager.SendWithAppIcon(
+            notifTimeFromNow,
+            LanguageController.instance.GetLocalNotifTitleText(),
+            LanguageController.instance.GetLocalNotifMessageText(),
+            new Color(0, 0.6f, 1),
+            NotificationIcon.Fifty,
+            false
+            );
+    }
+
+
+    private DateTime GetClosestSaturday(){
+        DateTime now = DateTime.Today;
+        // After 18:59 today is skipped, so a Saturday-evening call targets next week. For example,
+        // Saturday at 19:05 gives the following Saturday. Between 18:55 and 18:59 on a Saturday,
+        // the result is already in the past.
+        if (DateTime.Now.Hour > 18) {
+            now = now.AddDays(1);
+        }
+        while (now.DayOfWeek != DayOfWeek.Saturday) {
+            now = now.AddDays(1);
+        }
+        return now.AddHours(18).AddMinutes(55);
+    }
+
+    /// <summary>
+    /// Adds the configured day count, plus one extra day on Thursdays. For example, a value of 2 on
+    /// Thursday gives Saturday 18:55, and on Monday gives Wednesday 18:55.
+    /// </summary>
+    private DateTime GetNextNotificationTime() {
+        DateTime now = DateTime.Today;
+        DateTime notifTime;
+        DateTime today = DateTime.Now;
+        int localNotifDays = FirebaseController.instance.GetLocalNotifAfterDaysValue();
+        if (today.DayOfWeek == DayOfWeek.Thursday) {
+            notifTime = now.AddDays(localNotifDays + 1).AddHours(18).AddMinutes(55);
+        }
+        else {
+            notifTime = now.AddDays(localNotifDays).AddHours(18).AddMinutes(55);
+        }
+        return notifTime;
+    }
+}
