@@ -9,6 +9,7 @@ using UnityEngine;
 /// </summary>
 public class OwnAdController : SingletonBehaviour<OwnAdController>
 {
+	[SerializeField]
 	private string serverURL = "http://data.ixreto.com/promo/android/dialog/";
 	private string gameFilename = "5050_en.txt";
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using EnhancedUI.EnhancedScroller;
 
 /// <summary>
 /// Scene-surviving singleton for mesh, level, theme and continue state shared between scenes.
@@ -163,6 +162,7 @@ public class SharedInfo : SingletonBehaviour<SharedInfo>
 		// Counts launches. The default of 0 makes the first run store 1.
 		int count = EncryptedPlayerPrefs.GetInt ("GameRunCount", 0) + 1;
 		EncryptedPlayerPrefs.SetInt ("GameRunCount", count);
+		currentTheme = EncryptedPlayerPrefs.GetInt ("ThemeIndex", 0);
 		DontDestroyOnLoad (gameObject);
 		SingletonBehaviour<GPGSController>.instance.InitializeGooglePlayGames ();
 		// These per-session counters restart at 0 on every launch, unlike GameRunCount, which

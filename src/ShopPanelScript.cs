@@ -69,10 +69,10 @@ public class ShopPanelScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Routes to IronSourceController with RewardedResult.Diamond, not to UnityAdsManager.
+	/// Routes to IronSourceController with RewardedResult.OneDiamond, not to UnityAdsManager.
 	/// </summary>
 	public void ShowRewardedUnityAd ()
 	{
-		SingletonBehaviour<IronSourceController>.instance.ShowRewardedVideo (RewardedResult.Diamond);
+		SingletonBehaviour<IronSourceController>.instance.ShowRewardedVideo (RewardedResult.OneDiamond);
 	}
 }
