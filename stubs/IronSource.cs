@@ -7,13 +7,10 @@ using UnityEngine;
 
 public class IronSourceError
 {
-	public string description;
 }
 
 public class IronSourcePlacement
 {
-	public string rewardName = "Reward";
-	public int rewardAmount = 1;
 }
 
 public class IronSource
@@ -44,7 +41,7 @@ public class IronSource
 	public void showRewardedVideo ()
 	{
 		if (!initialised) {
-			IronSourceEvents.onRewardedVideoAdShowFailedEvent?.Invoke (new IronSourceError { description = "not initialised" });
+			IronSourceEvents.onRewardedVideoAdShowFailedEvent?.Invoke (new IronSourceError ());
 			return;
 		}
 		IronSourceEvents.onRewardedVideoAdOpenedEvent?.Invoke ();
