@@ -346,8 +346,6 @@ namespace UnityEngine
 
 	public class Texture2D : Object
 	{
-		internal byte[] data;
-
 		public int width { get; private set; }
 
 		public int height { get; private set; }
@@ -361,7 +359,6 @@ namespace UnityEngine
 		// Takes a PNG's bytes; its size is read from the IHDR chunk.
 		internal void LoadPng (byte[] png)
 		{
-			data = png;
 			width = png.Length >= 24 ? (png [16] << 24) | (png [17] << 16) | (png [18] << 8) | png [19] : 0;
 			height = png.Length >= 24 ? (png [20] << 24) | (png [21] << 16) | (png [22] << 8) | png [23] : 0;
 		}
