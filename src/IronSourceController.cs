@@ -41,10 +41,14 @@ public class IronSourceController : SingletonBehaviour<IronSourceController>
         Debug.Log("ClosedEvent,  isRewardedVideoWatched: " + isRewardedVideoWatched);
         isVideoClosed = true;
         // This branch covers rewarded-before-closed. Granting only when both flags are set means a
-        // video closed without a reward grants nothing.
+        // video closed without a reward grants nothing, but its music still comes back.
         if (isRewardedVideoWatched)
         {
             RewardUser();
+        }
+        else if (EncryptedPlayerPrefs.GetInt("MusicOn", 1) == 1)
+        {
+            MenuMusicScript.instance.VolumeOn();
         }
     }
 
@@ -68,6 +72,8 @@ public class IronSourceController : SingletonBehaviour<IronSourceController>
 
     void RewardedVideoAdShowFailedEvent(IronSourceError error)
     {
+        if (EncryptedPlayerPrefs.GetInt("MusicOn", 1) == 1)
+            MenuMusicScript.instance.VolumeOn();
     }
 
     public void ShowRewardedVideo(RewardedResult rr)
@@ -118,8 +124,8 @@ public class IronSourceController : SingletonBehaviour<IronSourceController>
             Debug.Log("HandleRewarded --------- 1 diamond");
             Purchaser.instance.DiamondAdd(1);
         }
-        // Music is turned back on only through this path, and only when the saved setting is 1,
-        // which is also the default when it was never stored.
+        // Music is turned back on here, on a close without reward and on a failed show, only when
+        // the saved setting is 1, which is also the default when it was never stored.
         int isMusic = EncryptedPlayerPrefs.GetInt("MusicOn", 1);
         if (isMusic == 1)
             MenuMusicScript.instance.VolumeOn();

@@ -79,10 +79,9 @@ public class LocalNotificationController : SingletonBehaviour <LocalNotification
 
     private DateTime GetClosestSaturday(){
         DateTime now = DateTime.Today;
-        // After 18:59 today is skipped, so a Saturday-evening call targets next week. For example,
-        // Saturday at 19:05 gives the following Saturday. Between 18:55 and 18:59 on a Saturday,
-        // the result is already in the past.
-        if (DateTime.Now.Hour > 18) {
+        // From 18:55 today is skipped, so a Saturday-evening call targets next week. For example,
+        // Saturday at 18:57 gives the following Saturday.
+        if (DateTime.Now.TimeOfDay >= new TimeSpan(18, 55, 0)) {
             now = now.AddDays(1);
         }
         while (now.DayOfWeek != DayOfWeek.Saturday) {

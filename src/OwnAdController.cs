@@ -110,7 +110,7 @@ public class OwnAdController : SingletonBehaviour<OwnAdController>
 			WWW www = new WWW (url);
 			yield return www;
 			if (www.error == null) {
-				texture = new Texture2D (www.texture.width, www.texture.height, TextureFormat.DXT1, false);
+				texture = new Texture2D (4, 4, TextureFormat.DXT1, false);
 				www.LoadImageIntoTexture (texture);
 				isAdLoaded = true;
 			} else {

@@ -258,6 +258,8 @@ public class UIController : SingletonBehaviour<UIController> {
         // alphabet, animals, sports, foods, countries. With fewer than seven entries only the
         // compliment text gets set.
         string[] compTextArray = SingletonBehaviour<LanguageController>.instance.GetMainmenuTexts().Split(',');
+        // The stored unlock is only raised, so a replay of an earlier category keeps a later unlock.
+        int unlockedCatNo = EncryptedPlayerPrefs.GetInt("UnlockedCategoryNo", 0);
 
         completedPanelComplimentText.text = SingletonBehaviour<LanguageController>.instance.GetSuccesTextList()[0].ToUpper() + "!";
 
@@ -270,35 +272,45 @@ public class UIController : SingletonBehaviour<UIController> {
                     // each key must exist in MeshLevelCounts.
                     completedPanelNextLevelStarCntText.text = "0/" + SingletonBehaviour<SharedInfo>.instance.MeshLevelCounts["alphabet"];
 
-                    EncryptedPlayerPrefs.SetInt("UnlockedCategoryNo", 1);       // To account for old user who passed 2,3,4,5,6 packs; but only completed 1
+                    if (unlockedCatNo < 1) {
+                        EncryptedPlayerPrefs.SetInt("UnlockedCategoryNo", 1);       // To account for old user who passed 2,3,4,5,6 packs; but only completed 1
+                    }
                     break;
                 case "alphabet":
                     completedPanelLevelText.text = compTextArray[1].ToUpper();
                     completedPanelNextLevelText.text = compTextArray[2].ToUpper();
                     completedPanelNextLevelStarCntText.text = "0/" + SingletonBehaviour<SharedInfo>.instance.MeshLevelCounts["animals"];
 
-                    EncryptedPlayerPrefs.SetInt("UnlockedCategoryNo", 2);
+                    if (unlockedCatNo < 2) {
+                        EncryptedPlayerPrefs.SetInt("UnlockedCategoryNo", 2);
+                    }
                     break;
                 case "animals":
                     completedPanelLevelText.text = compTextArray[2].ToUpper();
                     completedPanelNextLevelText.text = compTextArray[3].ToUpper();
                     completedPanelNextLevelStarCntText.text = "0/" + SingletonBehaviour<SharedInfo>.instance.MeshLevelCounts["sports"];
 
-                    EncryptedPlayerPrefs.SetInt("UnlockedCategoryNo", 3);
+                    if (unlockedCatNo < 3) {
+                        EncryptedPlayerPrefs.SetInt("UnlockedCategoryNo", 3);
+                    }
                     break;
                 case "sports":
                     completedPanelLevelText.text = compTextArray[3].ToUpper();
                     completedPanelNextLevelText.text = compTextArray[4].ToUpper();
                     completedPanelNextLevelStarCntText.text = "0/" + SingletonBehaviour<SharedInfo>.instance.MeshLevelCounts["foods"];
 
-                    EncryptedPlayerPrefs.SetInt("UnlockedCategoryNo", 4);
+                    if (unlockedCatNo < 4) {
+                        EncryptedPlayerPrefs.SetInt("UnlockedCategoryNo", 4);
+                    }
                     break;
                 case "foods":
                     completedPanelLevelText.text = compTextArray[4].ToUpper();
                     completedPanelNextLevelText.text = compTextArray[5].ToUpper();
                     completedPanelNextLevelStarCntText.text = "0/" + SingletonBehaviour<SharedInfo>.instance.MeshLevelCounts["countries"];
 
-                    EncryptedPlayerPrefs.SetInt("UnlockedCategoryNo", 5);
+                    if (unlockedCatNo < 5) {
+                        EncryptedPlayerPrefs.SetInt("UnlockedCategoryNo", 5);
+                    }
                     break;
                 // There is no next category here, so the next-level labels, the star and the
                 // NextSectionButton child are hidden.

@@ -184,6 +184,19 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
+	public void Completing_an_earlier_category_again_keeps_a_later_unlock ()
+	{
+		EncryptedPlayerPrefs.SetInt ("UnlockedCategoryNo", 4);
+		LevelScreen ("alphabet", 26);
+
+		ui.SetCompletedPanelActive ();
+		Host.Advance (0.8f);
+
+		Assert.Equal ("ALPHABET", levelText.text);
+		Assert.Equal (4, Prefs ("UnlockedCategoryNo"));
+	}
+
+	[Fact]
 	public void An_unlock_spends_the_diamonds_it_needs_and_too_few_unlock_nothing ()
 	{
 		EncryptedPlayerPrefs.SetInt ("DiamondCount", 49);

@@ -51,4 +51,20 @@ public class RewardTests : SceneTest
 		Assert.Equal (new[] { "TimePressureMain", "TimePressureMain", "EnduranceMain" }, Host.loadedScenes);
 		Assert.Equal (0f, music.volume);
 	}
+
+	[Fact]
+	public void Music_comes_back_after_a_video_closed_before_its_reward_or_failed_to_show ()
+	{
+		Boot ();
+		// The user closes the video before the reward is earned: the SDK sends no rewarded event.
+		IronSourceEvents.onRewardedVideoAdRewardedEvent = null;
+		IronSourceController.instance.ShowRewardedVideo (RewardedResult.OneDiamond);
+		Assert.Equal (1f, music.volume);
+		Assert.Equal (0, Prefs ("DiamondCount"));
+
+		// The music is off for the show, and the SDK reports that the video failed to show.
+		MenuMusicScript.instance.VolumeOff ();
+		IronSourceEvents.onRewardedVideoAdShowFailedEvent (new IronSourceError ());
+		Assert.Equal (1f, music.volume);
+	}
 }
