@@ -7,7 +7,7 @@ public class EnduranceManager : SingletonBehaviour<EnduranceManager>
 	/// </summary>
 	public void ContinueGame ()
 	{
-		SingletonBehaviour<SharedInfo>.instance.EnduranceIsCont = true;
+		SharedInfo.instance.EnduranceIsCont = true;
 		SceneManager.LoadScene ("EnduranceMain");
 	}
 }

@@ -13,8 +13,8 @@ public class GameManager : SingletonBehaviour<GameManager>
 	/// </summary>
 	public void StartNewLevel (bool levelPassed, bool levelFailed)
 	{
-		SharedInfo info = SingletonBehaviour<SharedInfo>.instance;
-		SingletonBehaviour<UIController>.instance.SetButtonsPassive ();
+		SharedInfo info = SharedInfo.instance;
+		UIController.instance.SetButtonsPassive ();
 
 		if (levelPassed) {
 			string reachedKey = info.MeshType + "ReachedLevel";
@@ -22,7 +22,7 @@ public class GameManager : SingletonBehaviour<GameManager>
 				EncryptedPlayerPrefs.SetInt (reachedKey, info.CurrentLevel + 1);
 			}
 			if (info.CurrentLevel >= info.MeshLevelCounts [info.MeshType]) {
-				SingletonBehaviour<UIController>.instance.SetCompletedPanelActive ();
+				UIController.instance.SetCompletedPanelActive ();
 				return;
 			}
 			info.CurrentLevel++;
@@ -41,12 +41,12 @@ public class GameManager : SingletonBehaviour<GameManager>
 	/// </summary>
 	public void SkipLevel ()
 	{
-		SingletonBehaviour<UIController>.instance.SetFailButtonPassiveAfterRewardedAd ();
+		UIController.instance.SetFailButtonPassiveAfterRewardedAd ();
 		StartNewLevel (true, false);
 	}
 
 	public void DiamondAddAnim (int diamondCount, int animCount)
 	{
-		SingletonBehaviour<Purchaser>.instance.DiamondAdd (diamondCount);
+		Purchaser.instance.DiamondAdd (diamondCount);
 	}
 }

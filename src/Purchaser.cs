@@ -76,8 +76,8 @@ public class Purchaser : SingletonBehaviour<Purchaser>, IBillingListener
 	public void DiamondAdd (int count)
 	{
 		EncryptedPlayerPrefs.SetInt ("DiamondCount", EncryptedPlayerPrefs.GetInt ("DiamondCount", 0) + count);
-		if (SingletonBehaviour<UIMainMenu>.instance != null) {
-			SingletonBehaviour<UIMainMenu>.instance.SetDiamondTexts ();
+		if (UIMainMenu.instance != null) {
+			UIMainMenu.instance.SetDiamondTexts ();
 		}
 	}
 

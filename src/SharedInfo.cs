@@ -164,7 +164,7 @@ public class SharedInfo : SingletonBehaviour<SharedInfo>
 		EncryptedPlayerPrefs.SetInt ("GameRunCount", count);
 		currentTheme = EncryptedPlayerPrefs.GetInt ("ThemeIndex", 0);
 		DontDestroyOnLoad (gameObject);
-		SingletonBehaviour<GPGSController>.instance.InitializeGooglePlayGames ();
+		GPGSController.instance.InitializeGooglePlayGames ();
 		// These per-session counters restart at 0 on every launch, unlike GameRunCount, which
 		// accumulates.
 		EncryptedPlayerPrefs.SetInt ("LevelSuccessCnt", 0);

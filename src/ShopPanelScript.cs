@@ -31,41 +31,41 @@ public class ShopPanelScript : MonoBehaviour
 	/// </summary>
 	private void OnEnable ()
 	{
-		removeAdsPriceText.text = SingletonBehaviour<Purchaser>.instance.removeAdsLocalPrize;
-		fiftyDiamondPriceText.text = SingletonBehaviour<Purchaser>.instance.fiftyDiamondsLocalPrize;
-		hundredDiamondPriceText.text = SingletonBehaviour<Purchaser>.instance.hundredDiamondsLocalPrize;
-		twoHundredDiamondPriceText.text = SingletonBehaviour<Purchaser>.instance.twoHundredDiamondsLocalPrize;
-		thousandDiamondPriceText.text = SingletonBehaviour<Purchaser>.instance.thousandDiamondsLocalPrize;
+		removeAdsPriceText.text = Purchaser.instance.removeAdsLocalPrize;
+		fiftyDiamondPriceText.text = Purchaser.instance.fiftyDiamondsLocalPrize;
+		hundredDiamondPriceText.text = Purchaser.instance.hundredDiamondsLocalPrize;
+		twoHundredDiamondPriceText.text = Purchaser.instance.twoHundredDiamondsLocalPrize;
+		thousandDiamondPriceText.text = Purchaser.instance.thousandDiamondsLocalPrize;
 	}
 
 	public void BuyRemoveAds ()
 	{
-		SingletonBehaviour<Purchaser>.instance.BuyRemoveAds ();
+		Purchaser.instance.BuyRemoveAds ();
 	}
 
 	public void Buy50Diamond ()
 	{
-		SingletonBehaviour<Purchaser>.instance.Buy50Diamond ();
+		Purchaser.instance.Buy50Diamond ();
 	}
 
 	public void Buy100Diamond ()
 	{
-		SingletonBehaviour<Purchaser>.instance.Buy100Diamond ();
+		Purchaser.instance.Buy100Diamond ();
 	}
 
 	public void Buy200Diamond ()
 	{
-		SingletonBehaviour<Purchaser>.instance.Buy200Diamond ();
+		Purchaser.instance.Buy200Diamond ();
 	}
 
 	public void Buy1000Diamond ()
 	{
-		SingletonBehaviour<Purchaser>.instance.Buy1000Diamond ();
+		Purchaser.instance.Buy1000Diamond ();
 	}
 
 	public void RestorePurchases ()
 	{
-		SingletonBehaviour<Purchaser>.instance.RestorePurchases ();
+		Purchaser.instance.RestorePurchases ();
 	}
 
 	/// <summary>
@@ -73,6 +73,6 @@ public class ShopPanelScript : MonoBehaviour
 	/// </summary>
 	public void ShowRewardedUnityAd ()
 	{
-		SingletonBehaviour<IronSourceController>.instance.ShowRewardedVideo (RewardedResult.OneDiamond);
+		IronSourceController.instance.ShowRewardedVideo (RewardedResult.OneDiamond);
 	}
 }

@@ -20,7 +20,7 @@ public class SorryScreenGameScript : MonoBehaviour
 	/// </summary>
 	public void ButtonRemoveAds ()
 	{
-		SingletonBehaviour<Purchaser>.instance.BuyRemoveAds ();
+		Purchaser.instance.BuyRemoveAds ();
 		this.gameObject.SetActive (false);
 	}
 
@@ -30,7 +30,7 @@ public class SorryScreenGameScript : MonoBehaviour
 	/// </summary>
 	void SetSorryScreenText ()
 	{
-		string sorryText = SingletonBehaviour<LanguageController>.instance.GetSorry4AdsText ();
+		string sorryText = LanguageController.instance.GetSorry4AdsText ();
 		int index = sorryText.IndexOf ("\n");
 		sorryScreenText1.text = sorryText.Substring (0, index);
 		sorryScreenText2.text = sorryText.Substring (index + 1);

@@ -22,7 +22,7 @@ public class SorryScreenScript : MonoBehaviour
 	/// </summary>
 	void SetSorryScreenText ()
 	{
-		string sorryText = SingletonBehaviour<LanguageController>.instance.GetSorry4AdsText ();
+		string sorryText = LanguageController.instance.GetSorry4AdsText ();
 		int index = sorryText.IndexOf ("\n");
 		sorryScreenText1.text = sorryText.Substring (0, index);
 		sorryScreenText2.text = sorryText.Substring (index + 1);
@@ -33,7 +33,7 @@ public class SorryScreenScript : MonoBehaviour
 	/// </summary>
 	public void ButtonRemoveAds ()
 	{
-		SingletonBehaviour<Purchaser>.instance.BuyRemoveAds ();
+		Purchaser.instance.BuyRemoveAds ();
 		SceneManager.LoadScene ("MainMenu");
 	}
 

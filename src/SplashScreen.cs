@@ -16,7 +16,7 @@ public class SplashScreen : MonoBehaviour
 	IEnumerator _Switch2MainMenu ()
 	{
 		yield return new WaitForSeconds (3.0f);
-		SingletonBehaviour<QuickActionScript>.instance.LoadScene ();
+		QuickActionScript.instance.LoadScene ();
 	}
 
 }

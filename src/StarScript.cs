@@ -13,7 +13,7 @@ public class StarScript : MonoBehaviour
 	IEnumerator Start ()
 	{
 		// Random.Range with ints excludes the upper bound, so every phrase can be picked.
-		string[] succesTextList = SingletonBehaviour<LanguageController>.instance.GetSuccesTextList ();
+		string[] succesTextList = LanguageController.instance.GetSuccesTextList ();
 		tm.text = succesTextList [Random.Range (0, succesTextList.Length)];
 
 		// Stars appear one per second, each scaling from half to full size over 0.8 s, so each
@@ -22,7 +22,7 @@ public class StarScript : MonoBehaviour
 			stars [i].transform.localScale = new Vector3 (0.5f, 0.5f, 0.5f);
 			stars [i].SetActive (true);
 			LeanTween.scale (stars [i], Vector3.one, 0.8f).setEaseOutBack ();
-			SingletonBehaviour<SFXController>.instance.PlaySuccess ();
+			SFXController.instance.PlaySuccess ();
 			yield return new WaitForSeconds (1.0f);
 		}
 	}

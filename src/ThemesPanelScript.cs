@@ -20,22 +20,22 @@ public class ThemesPanelScript : MonoBehaviour
 		}
 
 		int diamondCount = EncryptedPlayerPrefs.GetInt ("DiamondCount", 0);
-		if (diamondCount >= SingletonBehaviour<SharedInfo>.instance.ThemePrizes [index]) {
+		if (diamondCount >= SharedInfo.instance.ThemePrizes [index]) {
 			EncryptedPlayerPrefs.SetInt ("DiamondCount",
-				diamondCount - SingletonBehaviour<SharedInfo>.instance.ThemePrizes [index]);
+				diamondCount - SharedInfo.instance.ThemePrizes [index]);
 			EncryptedPlayerPrefs.SetInt ("ThemeBought" + index, 1);
 			SwitchTheme (index);
-			SingletonBehaviour<UIMainMenu>.instance.SetDiamondTexts ();
+			UIMainMenu.instance.SetDiamondTexts ();
 		} else {
-			SingletonBehaviour<UIMainMenu>.instance.ButtonShop ();
+			UIMainMenu.instance.ButtonShop ();
 		}
 	}
 
 	private void SwitchTheme (int index)
 	{
 		EncryptedPlayerPrefs.SetInt ("ThemeIndex", index);
-		SingletonBehaviour<SharedInfo>.instance.CurrentTheme = index;
-		SingletonBehaviour<UIMainMenu>.instance.SetTheme ();
+		SharedInfo.instance.CurrentTheme = index;
+		UIMainMenu.instance.SetTheme ();
 		// Relabels buttons so the old "Current" becomes "Use". FindObjectsOfType skips inactive
 		// objects; those refresh through their own OnEnable.
 		ThemeButtonScript[] themeButtons = FindObjectsOfType<ThemeButtonScript> ();

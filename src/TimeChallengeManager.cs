@@ -8,8 +8,8 @@ public class TimeChallengeManager : SingletonBehaviour<TimeChallengeManager>
 	/// </summary>
 	public void ContinueGame ()
 	{
-		SingletonBehaviour<SharedInfo>.instance.TimePressureIsCont = true;
-		SingletonBehaviour<SharedInfo>.instance.TimePressureContCnt++;
+		SharedInfo.instance.TimePressureIsCont = true;
+		SharedInfo.instance.TimePressureContCnt++;
 		SceneManager.LoadScene (SceneManager.GetActiveScene ().name);
 	}
 }

@@ -84,7 +84,7 @@ public class UIController : SingletonBehaviour<UIController> {
 
         // CurrentTheme indexes ThemeSprites directly, so it must stay within the array's bounds or
         // this throws.
-        bgImage.sprite = SingletonBehaviour<SharedInfo>.instance.ThemeSprites[SingletonBehaviour<SharedInfo>.instance.CurrentTheme];
+        bgImage.sprite = SharedInfo.instance.ThemeSprites[SharedInfo.instance.CurrentTheme];
     }
 
     // Update for hardware back button
@@ -95,7 +95,7 @@ public class UIController : SingletonBehaviour<UIController> {
             // The banner is hidden only when ads are not removed; a stored 0 or a missing key both
             // mean ads are on.
             if (EncryptedPlayerPrefs.GetInt("RemoveAds", 0) == 0) {
-                SingletonBehaviour<AdmobController>.instance.BannerHide();
+                AdmobController.instance.BannerHide();
             }
 
             SceneManager.LoadScene(GetLevelString());
@@ -104,7 +104,7 @@ public class UIController : SingletonBehaviour<UIController> {
 
     public void ButtonBack() {
         if (EncryptedPlayerPrefs.GetInt("RemoveAds", 0) == 0) {
-            SingletonBehaviour<AdmobController>.instance.BannerHide();
+            AdmobController.instance.BannerHide();
         }
 
         SceneManager.LoadScene(GetLevelString());
@@ -114,7 +114,7 @@ public class UIController : SingletonBehaviour<UIController> {
     private string GetLevelString() {
         // MeshType must be non-empty, or Substring throws. For example, "animals" gives
         // "LevelScreenAnimals", which must match a scene name in the build.
-        string meshType = SingletonBehaviour<SharedInfo>.instance.MeshType;
+        string meshType = SharedInfo.instance.MeshType;
         string firstLetter = meshType.Substring(0, 1);
 
         string capitalized = "LevelScreen" + firstLetter.ToUpper() + meshType.Remove(0, 1);
@@ -125,7 +125,7 @@ public class UIController : SingletonBehaviour<UIController> {
 
     private void ShowInterstitialAd() {
         if (EncryptedPlayerPrefs.GetInt("RemoveAds", 0) == 0) {
-            SingletonBehaviour<AdmobController>.instance.InterstitialShow();
+            AdmobController.instance.InterstitialShow();
         }
     }
 
@@ -144,8 +144,8 @@ public class UIController : SingletonBehaviour<UIController> {
         // Get highest reached level 
         int highestLevel = EncryptedPlayerPrefs.GetInt("shapesReachedLevel", 1) - 1;
         // Get first interstitial level and success count limits
-        int firstInterstitialLevel = SingletonBehaviour<FirebaseController>.instance.GetFirstInterstitialLevel();
-        int succesCntLimit = SingletonBehaviour<FirebaseController>.instance.GetSuccessCntForInterstitial();
+        int firstInterstitialLevel = FirebaseController.instance.GetFirstInterstitialLevel();
+        int succesCntLimit = FirebaseController.instance.GetSuccessCntForInterstitial();
 
         if (highestLevel >= firstInterstitialLevel) {
             // If the remote count were 3, an ad would show on successes 3, 6, 9 and so on. A limit
@@ -158,7 +158,7 @@ public class UIController : SingletonBehaviour<UIController> {
 
     public void ButtonPassed10LevelsContinue() {
         // The player gets one diamond before the next level starts.
-        SingletonBehaviour<GameManager>.instance.DiamondAddAnim(1, 1);   // each player gets 1 diamond for this level
+        GameManager.instance.DiamondAddAnim(1, 1);   // each player gets 1 diamond for this level
         ButtonNextLevel();
     }
 
@@ -171,7 +171,7 @@ public class UIController : SingletonBehaviour<UIController> {
     }
 
     public void SetFailButtonActive(bool skipOption) {
-        string tmp = SingletonBehaviour<SharedInfo>.instance.MeshType + "ReachedLevel";
+        string tmp = SharedInfo.instance.MeshType + "ReachedLevel";
         int levelAbsolute = EncryptedPlayerPrefs.GetInt(tmp, 1);
 
         blackOverlay.SetActive(true);
@@ -179,8 +179,8 @@ public class UIController : SingletonBehaviour<UIController> {
         // Skipping is offered only on the newest unlocked level of this mesh, when the caller
         // allows it and a rewarded video is ready. The replay button then moves aside to make room
         // for the skip button.
-        if (levelAbsolute == SingletonBehaviour<SharedInfo>.instance.CurrentLevel && skipOption &&
-         SingletonBehaviour<IronSourceController>.instance.IsRewardedVideoAvailable) {     // If reached level equals level in play, watching video is an option
+        if (levelAbsolute == SharedInfo.instance.CurrentLevel && skipOption &&
+         IronSourceController.instance.IsRewardedVideoAvailable) {     // If reached level equals level in play, watching video is an option
             videoSkipButton.SetActive(true);
             failReplayButton.SetActive(true);
             failReplayButton.transform.position = failReplayPosWithVideo.position;
@@ -208,12 +208,12 @@ public class UIController : SingletonBehaviour<UIController> {
     }
 
     public void ButtonNextLevel() {
-        SingletonBehaviour<GameManager>.instance.StartNewLevel(true, false);
+        GameManager.instance.StartNewLevel(true, false);
     }
 
     // Replay after success
     public void ButtonReplay() {
-        SingletonBehaviour<GameManager>.instance.RestartLevel();
+        GameManager.instance.RestartLevel();
     }
 
     // Replay after fail
@@ -229,11 +229,11 @@ public class UIController : SingletonBehaviour<UIController> {
         // The short wait lets the hidden overlay and buttons settle before the level restarts.
         yield return new WaitForSeconds(0.1f);
 
-        SingletonBehaviour<GameManager>.instance.StartNewLevel(false, true);
+        GameManager.instance.StartNewLevel(false, true);
     }
 
     public void ButtonSkipLevelWithVideoAd() {
-        SingletonBehaviour<IronSourceController>.instance.ShowRewardedVideo(RewardedResult.SkipLevel);
+        IronSourceController.instance.ShowRewardedVideo(RewardedResult.SkipLevel);
     }
 
     // After last level of 5th pack in a mesh -> switch to new section
@@ -246,7 +246,7 @@ public class UIController : SingletonBehaviour<UIController> {
         yield return new WaitForSeconds(0.7f);
 
         if (EncryptedPlayerPrefs.GetInt("RemoveAds", 0) == 0) {
-            SingletonBehaviour<AdmobController>.instance.BannerHide();
+            AdmobController.instance.BannerHide();
         }
 
         completedPanel.SetActive(true);
@@ -257,20 +257,20 @@ public class UIController : SingletonBehaviour<UIController> {
         // This expects a comma-separated list of category names in the fixed order shapes,
         // alphabet, animals, sports, foods, countries. With fewer than seven entries only the
         // compliment text gets set.
-        string[] compTextArray = SingletonBehaviour<LanguageController>.instance.GetMainmenuTexts().Split(',');
+        string[] compTextArray = LanguageController.instance.GetMainmenuTexts().Split(',');
         // The stored unlock is only raised, so a replay of an earlier category keeps a later unlock.
         int unlockedCatNo = EncryptedPlayerPrefs.GetInt("UnlockedCategoryNo", 0);
 
-        completedPanelComplimentText.text = SingletonBehaviour<LanguageController>.instance.GetSuccesTextList()[0].ToUpper() + "!";
+        completedPanelComplimentText.text = LanguageController.instance.GetSuccesTextList()[0].ToUpper() + "!";
 
         if (compTextArray.Length >= 7) {
-            switch (SingletonBehaviour<SharedInfo>.instance.MeshType) {
+            switch (SharedInfo.instance.MeshType) {
                 case "shapes":
                     completedPanelLevelText.text = compTextArray[0].ToUpper();
                     completedPanelNextLevelText.text = compTextArray[1].ToUpper();
                     // The star count reads "0/N", where N is the level count of the next category;
                     // each key must exist in MeshLevelCounts.
-                    completedPanelNextLevelStarCntText.text = "0/" + SingletonBehaviour<SharedInfo>.instance.MeshLevelCounts["alphabet"];
+                    completedPanelNextLevelStarCntText.text = "0/" + SharedInfo.instance.MeshLevelCounts["alphabet"];
 
                     if (unlockedCatNo < 1) {
                         EncryptedPlayerPrefs.SetInt("UnlockedCategoryNo", 1);       // To account for old user who passed 2,3,4,5,6 packs; but only completed 1
@@ -279,7 +279,7 @@ public class UIController : SingletonBehaviour<UIController> {
                 case "alphabet":
                     completedPanelLevelText.text = compTextArray[1].ToUpper();
                     completedPanelNextLevelText.text = compTextArray[2].ToUpper();
-                    completedPanelNextLevelStarCntText.text = "0/" + SingletonBehaviour<SharedInfo>.instance.MeshLevelCounts["animals"];
+                    completedPanelNextLevelStarCntText.text = "0/" + SharedInfo.instance.MeshLevelCounts["animals"];
 
                     if (unlockedCatNo < 2) {
                         EncryptedPlayerPrefs.SetInt("UnlockedCategoryNo", 2);
@@ -288,7 +288,7 @@ public class UIController : SingletonBehaviour<UIController> {
                 case "animals":
                     completedPanelLevelText.text = compTextArray[2].ToUpper();
                     completedPanelNextLevelText.text = compTextArray[3].ToUpper();
-                    completedPanelNextLevelStarCntText.text = "0/" + SingletonBehaviour<SharedInfo>.instance.MeshLevelCounts["sports"];
+                    completedPanelNextLevelStarCntText.text = "0/" + SharedInfo.instance.MeshLevelCounts["sports"];
 
                     if (unlockedCatNo < 3) {
                         EncryptedPlayerPrefs.SetInt("UnlockedCategoryNo", 3);
@@ -297,7 +297,7 @@ public class UIController : SingletonBehaviour<UIController> {
                 case "sports":
                     completedPanelLevelText.text = compTextArray[3].ToUpper();
                     completedPanelNextLevelText.text = compTextArray[4].ToUpper();
-                    completedPanelNextLevelStarCntText.text = "0/" + SingletonBehaviour<SharedInfo>.instance.MeshLevelCounts["foods"];
+                    completedPanelNextLevelStarCntText.text = "0/" + SharedInfo.instance.MeshLevelCounts["foods"];
 
                     if (unlockedCatNo < 4) {
                         EncryptedPlayerPrefs.SetInt("UnlockedCategoryNo", 4);
@@ -306,7 +306,7 @@ public class UIController : SingletonBehaviour<UIController> {
                 case "foods":
                     completedPanelLevelText.text = compTextArray[4].ToUpper();
                     completedPanelNextLevelText.text = compTextArray[5].ToUpper();
-                    completedPanelNextLevelStarCntText.text = "0/" + SingletonBehaviour<SharedInfo>.instance.MeshLevelCounts["countries"];
+                    completedPanelNextLevelStarCntText.text = "0/" + SharedInfo.instance.MeshLevelCounts["countries"];
 
                     if (unlockedCatNo < 5) {
                         EncryptedPlayerPrefs.SetInt("UnlockedCategoryNo", 5);
@@ -376,13 +376,13 @@ public class UIController : SingletonBehaviour<UIController> {
         // that progress.
         int unlockedCatNo = EncryptedPlayerPrefs.GetInt("UnlockedCategoryNo", 0);
 
-        switch (SingletonBehaviour<SharedInfo>.instance.MeshType) {
+        switch (SharedInfo.instance.MeshType) {
             case "shapes":
                 if (unlockedCatNo < 1) {
                     EncryptedPlayerPrefs.SetInt("UnlockedCategoryNo", 1);
                 }
 
-                SingletonBehaviour<SharedInfo>.instance.MeshType = "alphabet";
+                SharedInfo.instance.MeshType = "alphabet";
                 SceneManager.LoadScene("LevelScreenAlphabet");
                 break;
             case "alphabet":
@@ -390,7 +390,7 @@ public class UIController : SingletonBehaviour<UIController> {
                     EncryptedPlayerPrefs.SetInt("UnlockedCategoryNo", 2);
                 }
 
-                SingletonBehaviour<SharedInfo>.instance.MeshType = "animals";
+                SharedInfo.instance.MeshType = "animals";
                 SceneManager.LoadScene("LevelScreenAnimals");
                 break;
             case "animals":
@@ -398,7 +398,7 @@ public class UIController : SingletonBehaviour<UIController> {
                     EncryptedPlayerPrefs.SetInt("UnlockedCategoryNo", 3);
                 }
 
-                SingletonBehaviour<SharedInfo>.instance.MeshType = "sports";
+                SharedInfo.instance.MeshType = "sports";
                 SceneManager.LoadScene("LevelScreenSports");
                 break;
             case "sports":
@@ -406,7 +406,7 @@ public class UIController : SingletonBehaviour<UIController> {
                     EncryptedPlayerPrefs.SetInt("UnlockedCategoryNo", 4);
                 }
 
-                SingletonBehaviour<SharedInfo>.instance.MeshType = "foods";
+                SharedInfo.instance.MeshType = "foods";
                 SceneManager.LoadScene("LevelScreenFoods");
                 break;
             case "foods":
@@ -414,7 +414,7 @@ public class UIController : SingletonBehaviour<UIController> {
                     EncryptedPlayerPrefs.SetInt("UnlockedCategoryNo", 5);
                 }
 
-                SingletonBehaviour<SharedInfo>.instance.MeshType = "countries";
+                SharedInfo.instance.MeshType = "countries";
                 SceneManager.LoadScene("LevelScreenCountries");
                 break;
             case "countries":               // Last category
@@ -435,7 +435,7 @@ public class UIController : SingletonBehaviour<UIController> {
 
             // This overwrites the stored category outright instead of keeping the higher value.
             EncryptedPlayerPrefs.SetInt("UnlockedCategoryNo", unlockCatNo);     // Store unlocked category
-            SingletonBehaviour<SharedInfo>.instance.MeshType = unlockMeshName;
+            SharedInfo.instance.MeshType = unlockMeshName;
             SceneManager.LoadScene(GetLevelString());
         }
     }

@@ -19,7 +19,7 @@ public class UIEndurance : SingletonBehaviour<UIEndurance> {
 
     // Use this for initialization
     void Start () {
-        bgImage.sprite = SingletonBehaviour<SharedInfo>.instance.ThemeSprites[SingletonBehaviour<SharedInfo>.instance.CurrentTheme];
+        bgImage.sprite = SharedInfo.instance.ThemeSprites[SharedInfo.instance.CurrentTheme];
     }
 
     // Update for hardware back button
@@ -27,7 +27,7 @@ public class UIEndurance : SingletonBehaviour<UIEndurance> {
         // The hardware back key on this screen always returns to the main menu.
         if (Input.GetKeyDown(KeyCode.Escape)) {
             if (EncryptedPlayerPrefs.GetInt("RemoveAds", 0) == 0) {
-                SingletonBehaviour<AdmobController>.instance.BannerHide();
+                AdmobController.instance.BannerHide();
             }
 
             SceneManager.LoadScene("MainMenu");
@@ -36,7 +36,7 @@ public class UIEndurance : SingletonBehaviour<UIEndurance> {
 
     public void ButtonBack() {
         if (EncryptedPlayerPrefs.GetInt("RemoveAds", 0) == 0) {
-            SingletonBehaviour<AdmobController>.instance.BannerHide();
+            AdmobController.instance.BannerHide();
         }
 
         SceneManager.LoadScene("MainMenu");
@@ -46,14 +46,14 @@ public class UIEndurance : SingletonBehaviour<UIEndurance> {
     public void ButtonReplay() {
         // A replay starts a fresh run, so the continue state from the last run is cleared before
         // the scene loads.
-        SingletonBehaviour<SharedInfo>.instance.EnduranceIsCont = false;            // Set cont flag to false
-        SingletonBehaviour<SharedInfo>.instance.EnduranceContScore = 0;             // Set cont score to 0
+        SharedInfo.instance.EnduranceIsCont = false;            // Set cont flag to false
+        SharedInfo.instance.EnduranceContScore = 0;             // Set cont score to 0
 
         SceneManager.LoadScene("EnduranceMain");
     }
 
     public void ButtonContinueScreenWatchVideo() {
-        SingletonBehaviour<IronSourceController>.instance.ShowRewardedVideo(RewardedResult.Endurance);
+        IronSourceController.instance.ShowRewardedVideo(RewardedResult.Endurance);
     }
 
     public void LevelCompletedStarAnim() {

@@ -37,6 +37,6 @@ public class UIMainMenu : SingletonBehaviour<UIMainMenu>
 
 	public void SetTheme ()
 	{
-		bgImage.sprite = SingletonBehaviour<SharedInfo>.instance.ThemeSprites [SingletonBehaviour<SharedInfo>.instance.CurrentTheme];
+		bgImage.sprite = SharedInfo.instance.ThemeSprites [SharedInfo.instance.CurrentTheme];
 	}
 }
