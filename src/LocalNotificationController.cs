@@ -63,7 +63,6 @@ public class LocalNotificationController : SingletonBehaviour <LocalNotification
     /// One reminder at 18:55, a remotely configured number of days ahead.
     /// </summary>
     public void SetNextDayNotification(){
-        DateTime startTime = DateTime.Today;
         DateTime notifTime = GetNextNotificationTime();
         TimeSpan notifTimeFromNow = notifTime - DateTime.Now;
         NotificationManager.SendWithAppIcon(
@@ -78,16 +77,16 @@ public class LocalNotificationController : SingletonBehaviour <LocalNotification
 
 
     private DateTime GetClosestSaturday(){
-        DateTime now = DateTime.Today;
+        DateTime day = DateTime.Today;
         // From 18:55 today is skipped, so a Saturday-evening call targets next week. For example,
         // Saturday at 18:57 gives the following Saturday.
         if (DateTime.Now.TimeOfDay >= new TimeSpan(18, 55, 0)) {
-            now = now.AddDays(1);
+            day = day.AddDays(1);
         }
-        while (now.DayOfWeek != DayOfWeek.Saturday) {
-            now = now.AddDays(1);
+        while (day.DayOfWeek != DayOfWeek.Saturday) {
+            day = day.AddDays(1);
         }
-        return now.AddHours(18).AddMinutes(55);
+        return day.AddHours(18).AddMinutes(55);
     }
 
     /// <summary>
@@ -95,15 +94,15 @@ public class LocalNotificationController : SingletonBehaviour <LocalNotification
     /// Thursday gives Saturday 18:55, and on Monday gives Wednesday 18:55.
     /// </summary>
     private DateTime GetNextNotificationTime() {
-        DateTime now = DateTime.Today;
+        DateTime today = DateTime.Today;
         DateTime notifTime;
-        DateTime today = DateTime.Now;
+        DateTime now = DateTime.Now;
         int localNotifDays = FirebaseController.instance.GetLocalNotifAfterDaysValue();
-        if (today.DayOfWeek == DayOfWeek.Thursday) {
-            notifTime = now.AddDays(localNotifDays + 1).AddHours(18).AddMinutes(55);
+        if (now.DayOfWeek == DayOfWeek.Thursday) {
+            notifTime = today.AddDays(localNotifDays + 1).AddHours(18).AddMinutes(55);
         }
         else {
-            notifTime = now.AddDays(localNotifDays).AddHours(18).AddMinutes(55);
+            notifTime = today.AddDays(localNotifDays).AddHours(18).AddMinutes(55);
         }
         return notifTime;
     }
