@@ -118,8 +118,7 @@ public class IronSourceController : SingletonBehaviour<IronSourceController>
             Debug.Log("HandleRewarded --------- SkipLevel");
             GameManager.instance.SkipLevel();
         }
-        else
-            if (rewardedResult == RewardedResult.OneDiamond)
+        else if (rewardedResult == RewardedResult.OneDiamond)
         {
             Debug.Log("HandleRewarded --------- 1 diamond");
             Purchaser.instance.DiamondAdd(1);

@@ -171,8 +171,8 @@ public class UIController : SingletonBehaviour<UIController> {
     }
 
     public void SetFailButtonActive(bool skipOption) {
-        string tmp = SharedInfo.instance.MeshType + "ReachedLevel";
-        int levelAbsolute = EncryptedPlayerPrefs.GetInt(tmp, 1);
+        string reachedKey = SharedInfo.instance.MeshType + "ReachedLevel";
+        int levelAbsolute = EncryptedPlayerPrefs.GetInt(reachedKey, 1);
 
         blackOverlay.SetActive(true);
 
