@@ -67,8 +67,7 @@ public class OwnAdController : SingletonBehaviour<OwnAdController>
 	/// </summary>
 	IEnumerator _ReadGameFile ()
 	{
-		string filename = gameFilename;
-		string fullPath = serverURL + filename;
+		string fullPath = serverURL + gameFilename;
 		if (!FileExistsInURL (fullPath)) {
 			fullPath = serverURL + gameFilename;
 		}
