@@ -125,8 +125,8 @@ public class IronSourceController : SingletonBehaviour<IronSourceController>
         }
         // Music is turned back on here, on a close without reward and on a failed show, only when
         // the saved setting is 1, which is also the default when it was never stored.
-        int isMusic = EncryptedPlayerPrefs.GetInt("MusicOn", 1);
-        if (isMusic == 1)
+        int musicOn = EncryptedPlayerPrefs.GetInt("MusicOn", 1);
+        if (musicOn == 1)
             MenuMusicScript.instance.VolumeOn();
     }
 }

@@ -20,10 +20,10 @@ public class LanguageController : SingletonBehaviour <LanguageController> {
         // A stored run count of zero is taken to mean first run. The count itself is written
         // elsewhere; if it never rises above zero, the device language is re-detected and saved
         // again on every launch, overwriting a language the player chose.
-        int isRan = EncryptedPlayerPrefs.GetInt("GameRunCount", 0);
+        int runCount = EncryptedPlayerPrefs.GetInt("GameRunCount", 0);
         // Only the first run consults the device language, so a later change of device language
         // does not change the game's language once a run has been counted.
-        if (isRan == 0) {
+        if (runCount == 0) {
             // Each supported system language maps to the enum member of the same name; any other
             // device language falls through to English.
             switch (Application.systemLanguage) {
